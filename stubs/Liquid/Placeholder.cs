@@ -1,0 +1,1 @@
+namespace LiquidTechnologies.Runtime.Net35 { }
