@@ -25,7 +25,7 @@ namespace ALRINO.Scheduler
       {
         // Otherwise the path is cut at the last backslash, which leaves the folder holding the
         // executable.
-        lastSlash = m_AppPath.LastIndexOf('\\');
+        lastSlash = m_AppPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
       }
       // Drops everything from the found backslash onward, so m_AppPath never ends in a backslash.
       // Example: "C:\X\VOReceiver\bin\Debug\VOReceiver.exe" becomes "C:\X".
