@@ -4,6 +4,13 @@
 -- Columns are in the order the _load methods read them, then Dirty. The defaults let a row
 -- that is inserted with only a few columns load: empty strings, 0, False and NULL dates.
 
+CREATE TABLE User_ (
+	ID INTEGER PRIMARY KEY,
+	Name TEXT DEFAULT '',
+	Email TEXT DEFAULT '',
+	Dirty YESNO DEFAULT 0
+);
+
 CREATE TABLE Project (
 	ID INTEGER PRIMARY KEY,
 	UserID INTEGER DEFAULT 0,
@@ -122,6 +129,20 @@ INSERT INTO ConstraintType VALUES (3, 'To1Am');
 INSERT INTO ConstraintParam VALUES (3, 1, 'Day', 'True/False');
 INSERT INTO ConstraintParam VALUES (3, 2, 'Night', 'True/False');
 CREATE TABLE To1Am_Constraint (ObservationID INTEGER PRIMARY KEY, Day YESNO, Night YESNO);
+
+-- The moon constraints that the RTML importer sets from a Schedule's Moon.
+INSERT INTO ConstraintType VALUES (4, 'MoonDown');
+INSERT INTO ConstraintParam VALUES (4, 1, 'Down', 'True/False');
+CREATE TABLE MoonDown_Constraint (ObservationID INTEGER PRIMARY KEY, Down YESNO);
+
+INSERT INTO ConstraintType VALUES (5, 'MoonPhase');
+INSERT INTO ConstraintParam VALUES (5, 1, 'MaximumPhase', 'Number');
+CREATE TABLE MoonPhase_Constraint (ObservationID INTEGER PRIMARY KEY, MaximumPhase DOUBLE);
+
+INSERT INTO ConstraintType VALUES (6, 'MoonAvoidance');
+INSERT INTO ConstraintParam VALUES (6, 1, 'Distance', 'Number');
+INSERT INTO ConstraintParam VALUES (6, 2, 'Width', 'Number');
+CREATE TABLE MoonAvoidance_Constraint (ObservationID INTEGER PRIMARY KEY, Distance DOUBLE, Width DOUBLE);
 
 -- Stored queries, in Jet SQL, run by name; each "?" takes the caller's parameters in order.
 -- The next observation counts as immediate when it follows its previous one within 30 seconds.

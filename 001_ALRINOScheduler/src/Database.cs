@@ -413,6 +413,40 @@ namespace ALRINO.Scheduler
 		}
 
 		/// <summary>
+		/// A new user with the given name and email.
+		/// </summary>
+		public User AddNewUser(string Name, string Email)
+		{
+			OleDbDataReader D = AddNewRow("User_", new string[] {"Name", "Email"}, Name, Email);
+			User U = new User(D, this);
+			D.Close();
+			return U;
+		}
+
+		/// <summary>
+		/// A new project of the user.
+		/// </summary>
+		public Project AddNewProject(int UserID, string Name)
+		{
+			OleDbDataReader D = AddNewRow("Project", new string[] {"UserID", "Name"}, UserID, Name);
+			Project R = new Project(D, this);
+			D.Close();
+			return R;
+		}
+
+		/// <summary>
+		/// A new plan of the project.
+		/// </summary>
+		public Plan AddNewPlan(int ProjectID, string Name)
+		{
+			OleDbDataReader D = AddNewRow("Plan", new string[] {"ProjectID", "Name"}, ProjectID, Name);
+			Plan P = new Plan(D, this);
+			D.Close();
+			FireChangeEvent(new ChangeEventArgs(ObjectTypeValue.Plan, ChangeTypeValue.Addition, P.ID));
+			return P;
+		}
+
+		/// <summary>
 		/// A new, empty observation at the end of the plan's sequence.
 		/// </summary>
 		public Observation AddNewObservation(int PlanID)

@@ -32,20 +32,12 @@ namespace Scheduler.Tests
 
 		public static Project NewProject(Database DB, string Name)
 		{
-			Exec(DB, "INSERT INTO Project (Name) VALUES (?);", Name);
-			OleDbDataReader R = DB.GetNewRow("Project");
-			Project P = new Project(R, DB);
-			R.Close();
-			return P;
+			return DB.AddNewProject(0, Name);
 		}
 
 		public static Plan NewPlan(Database DB, Project P, string Name)
 		{
-			Exec(DB, "INSERT INTO Plan (ProjectID, Name) VALUES (?, ?);", P.ID, Name);
-			OleDbDataReader R = DB.GetNewRow("Plan");
-			Plan Out = new Plan(R, DB);
-			R.Close();
-			return Out;
+			return DB.AddNewPlan(P.ID, Name);
 		}
 
 		public static Observation NewObservation(Database DB, Plan P, string Name)

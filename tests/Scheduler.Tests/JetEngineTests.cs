@@ -68,7 +68,7 @@ namespace Scheduler.Tests
 			DB.Connection.Close();
 
 			DB = new Database(File);
-			Assert.Equal(3, DB.NumConstraints);
+			Assert.Equal(6, DB.NumConstraints);
 			DB.Command.CommandText = "SELECT Name FROM Project;";
 			Assert.Equal("Survey", DB.Command.ExecuteScalar());
 		}

@@ -272,7 +272,7 @@ namespace Scheduler.Tests
 			O.Constraints["To1Am"].SetParamValue(1, false);
 			O.Update(false);
 			O.Refresh();
-			Assert.Equal(new[] {"Airmass", "Sky", "To1Am"}, O.ConstraintArray.Select(C => C.Name).ToArray());
+			Assert.Equal(new[] {"Airmass", "Sky", "To1Am", "MoonDown", "MoonPhase", "MoonAvoidance"}, O.ConstraintArray.Select(C => C.Name).ToArray());
 			Assert.Equal(1.8, O.Constraints[0].GetParamValue(0));
 			Assert.Equal(3, O.GetConstraint(1).GetParamValue(0));
 			Assert.Equal(new object[] {true, false}, O.Constraints["To1Am"].ParamValue);
