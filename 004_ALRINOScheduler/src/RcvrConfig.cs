@@ -23,7 +23,7 @@ namespace ALRINO.Scheduler
       int lastSlash = m_AppPath.LastIndexOf("\\VOReceiver\\bin\\");
       if( lastSlash == -1 )	// not running under the development folder, but the installed one
       {
-        // Otherwise the path is cut at the last backslash, which leaves the folder holding the
+        // Otherwise the path is cut at the last directory separator, which leaves the folder holding the
         // executable.
         lastSlash = m_AppPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
       }
