@@ -106,11 +106,6 @@ namespace LiquidTechnologies.Runtime.Net35
         public ElementInfoAllPrimMndAttribute(string name, string ns, object defaultValue, CT type, string formatOverride, WS rule, string pattern, long totalDigits, long fractionDigits, string minInclusive, string maxInclusive, string minExclusive, string maxExclusive, long length, long minLength, long maxLength, object enumerations = null)
             : base(name, ns, type, rule, minInclusive, maxInclusive, minExclusive, maxExclusive) { }
     }
-    public sealed class ElementInfoChoicePrimMndAttribute : ElementInfoPrimMndAttribute
-    {
-        public ElementInfoChoicePrimMndAttribute(string name, string ns, object defaultValue, CT type, string formatOverride, WS rule, string pattern, long totalDigits, long fractionDigits, string minInclusive, string maxInclusive, string minExclusive, string maxExclusive, long length, long minLength, long maxLength, object enumerations = null)
-            : base(name, ns, type, rule, minInclusive, maxInclusive, minExclusive, maxExclusive) { }
-    }
 
     // Primitive element, optional, present while the property named isValidName is true.
     public abstract class ElementInfoPrimOptAttribute : XmlMemberInfoAttribute
@@ -143,10 +138,6 @@ namespace LiquidTechnologies.Runtime.Net35
     {
         public ElementInfoSeqPrimColAttribute(string name, string ns) : base(name, ns) { }
     }
-    public sealed class ElementInfoAllPrimColAttribute : ElementInfoPrimColAttribute
-    {
-        public ElementInfoAllPrimColAttribute(string name, string ns) : base(name, ns) { }
-    }
     public sealed class ElementInfoChoicePrimColAttribute : ElementInfoPrimColAttribute
     {
         public ElementInfoChoicePrimColAttribute(string name, string ns) : base(name, ns) { }
@@ -157,27 +148,15 @@ namespace LiquidTechnologies.Runtime.Net35
     {
         internal ElementInfoClsMndAttribute(string name, string ns, ET elementType, Type classType) : base(Kind.ClsMnd, name, ns, elementType, classType) { }
     }
-    public sealed class ElementInfoSeqClsMndAttribute : ElementInfoClsMndAttribute
-    {
-        public ElementInfoSeqClsMndAttribute(string name, string ns, ET elementType, Type classType, bool option) : base(name, ns, elementType, classType) { }
-    }
     public sealed class ElementInfoAllClsMndAttribute : ElementInfoClsMndAttribute
     {
         public ElementInfoAllClsMndAttribute(string name, string ns, ET elementType, Type classType, bool option) : base(name, ns, elementType, classType) { }
-    }
-    public sealed class ElementInfoChoiceClsMndAttribute : ElementInfoClsMndAttribute
-    {
-        public ElementInfoChoiceClsMndAttribute(string name, string ns, ET elementType, Type classType, bool option) : base(name, ns, elementType, classType) { }
     }
 
     // Class element (or inline group), optional: present while the property is not null.
     public abstract class ElementInfoClsOptAttribute : XmlMemberInfoAttribute
     {
         internal ElementInfoClsOptAttribute(string name, string ns, ET elementType, Type classType) : base(Kind.ClsOpt, name, ns, elementType, classType) { }
-    }
-    public sealed class ElementInfoSeqClsOptAttribute : ElementInfoClsOptAttribute
-    {
-        public ElementInfoSeqClsOptAttribute(string name, string ns, ET elementType, Type classType) : base(name, ns, elementType, classType) { }
     }
     public sealed class ElementInfoAllClsOptAttribute : ElementInfoClsOptAttribute
     {
@@ -196,10 +175,6 @@ namespace LiquidTechnologies.Runtime.Net35
     public sealed class ElementInfoSeqClsColAttribute : ElementInfoClsColAttribute
     {
         public ElementInfoSeqClsColAttribute(string name, string ns, ET elementType) : base(name, ns, elementType) { }
-    }
-    public sealed class ElementInfoAllClsColAttribute : ElementInfoClsColAttribute
-    {
-        public ElementInfoAllClsColAttribute(string name, string ns, ET elementType) : base(name, ns, elementType) { }
     }
     public sealed class ElementInfoChoiceClsColAttribute : ElementInfoClsColAttribute
     {
