@@ -101,9 +101,9 @@ using ALRINO.Scheduler;
 					{
 						Image I = m_DB.AddNewImage(O.ID);
 						I.Name = _text(Picture, "Name");
-						I.RepeatCount = short.Parse(Picture.GetAttribute("count") == "" ? "1" : Picture.GetAttribute("count"), CultureInfo.InvariantCulture);
+						I.RepeatCount = short.Parse(_text(Picture, "@count", "1"), CultureInfo.InvariantCulture);
 						I.ExposureInterval = float.Parse(_text(Picture, "ExposureTime"), CultureInfo.InvariantCulture);
-						I.Binning = short.Parse(_text(Picture, "Binning") == "" ? "1" : _text(Picture, "Binning"), CultureInfo.InvariantCulture);
+						I.Binning = short.Parse(_text(Picture, "Binning", "1"), CultureInfo.InvariantCulture);
 						I.Filter = _text(Picture, "Filter");
 						XmlNode Dither = Picture.SelectSingleNode("Dither");
 						if (Dither != null)
@@ -156,10 +156,10 @@ using ALRINO.Scheduler;
 			return Element;
 		}
 
-		private static string _text(XmlElement Parent, string Path)
+		private static string _text(XmlElement Parent, string Path, string Default = "")
 		{
 			XmlNode N = Parent.SelectSingleNode(Path);
-			return N == null ? "" : N.InnerText.Trim();
+			return N == null ? Default : N.InnerText.Trim();
 		}
 
 		private static DateTime _dateTime(XmlDateTime T)
