@@ -250,8 +250,8 @@ namespace ALRINO.Scheduler
 
                     Cmd.CommandText += ParamName[i] + " = ";
 
-                    // Strings are bound as "?" parameters in the same order as they appear. Other
-                    // values go in as text from ToString under the current culture.
+                    // Values are bound as "?" parameters in the same order as they appear, so
+                    // numbers and dates do not depend on the current culture.
                     if (m_ParamValue[i] == null)
                     {
                         Cmd.CommandText += "NULL";
@@ -263,7 +263,8 @@ namespace ALRINO.Scheduler
                     }
                     else
                     {
-                        Cmd.CommandText += m_ParamValue[i].ToString();
+                        Cmd.CommandText += "?";
+                        Cmd.Parameters.AddWithValue(ParamName[i], m_ParamValue[i]);
                     }
                 }
 
@@ -297,7 +298,8 @@ namespace ALRINO.Scheduler
                     }
                     else
                     {
-                        Cmd.CommandText += m_ParamValue[i].ToString();
+                        Cmd.CommandText += "?";
+                        Cmd.Parameters.AddWithValue(ParamName[i], m_ParamValue[i]);
                     }
                 }
                 Cmd.CommandText += ");";

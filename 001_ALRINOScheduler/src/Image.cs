@@ -454,11 +454,17 @@ namespace ALRINO.Scheduler
             m_CMD.CommandText = "SelectImageByID";
             m_CMD.Parameters.Add("ImageID", OleDbType.Integer).Value = m_ID;
             OleDbDataReader D = m_DB.SafeReadOneRow(m_CMD);
-            _load(D);
-            D.Close();
+            try
+            {
+                _load(D);
+            }
+            finally
+            {
+                D.Close();
 
-            m_CMD.Parameters.Clear();
-            m_CMD.CommandType = CommandType.Text;
+                m_CMD.Parameters.Clear();
+                m_CMD.CommandType = CommandType.Text;
+            }
         }
 
         /// <summary>
@@ -662,7 +668,7 @@ namespace ALRINO.Scheduler
         /// </summary>
         public void ImportXml(XmlTextReader X)
         {
-            if (X.NodeType != XmlNodeType.Element && X.Name != "ImageSet")
+            if (X.NodeType != XmlNodeType.Element || X.Name != "ImageSet")
             {
                 throw new Exception("Import sync error - Node not <ImageSet>");
             }
@@ -673,98 +679,104 @@ namespace ALRINO.Scheduler
             System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 
 
-            // Each field is expected as start element, then text, then end element. Stepping three
-            // nodes per field relies on that shape.
-            while (X.Read())
+            try
             {
-                if (X.NodeType == XmlNodeType.EndElement && X.Name == "ImageSet")
+                // Each field is expected as start element, then text, then end element, or as one
+                // empty element such as <Name />, which reads as "".
+                while (X.Read())
                 {
-                    break;
-                }
+                    if (X.NodeType == XmlNodeType.EndElement && X.Name == "ImageSet")
+                    {
+                        break;
+                    }
 
-                string N = X.Name;
-                // Running out of nodes in the middle of a field ends the import without raising an
-                // error, but the record is still saved below.
-                if (!X.Read())
-                {
-                    break;
-                }
-                string V = X.Value;
-                if (!X.Read())
-                {
-                    break;
-                }
+                    string N = X.Name;
+                    bool Empty = X.IsEmptyElement;
+                    // Running out of nodes in the middle of a field ends the import without raising an
+                    // error, but the record is still saved below.
+                    if (!Empty && !X.Read())
+                    {
+                        break;
+                    }
+                    string V = Empty ? "" : X.Value;
+                    if (!Empty && !X.Read())
+                    {
+                        break;
+                    }
 
-                // Unknown element names are ignored. A badly formatted number, boolean or date
-                // throws from Parse.
-                switch (N)
-                {
-                    case "Name":
-                        m_Name = V;
-                        break;
-                    case "Description":
-                        m_Description = V;
-                        break;
-                    case "Sequence":
-                        m_Sequence = Int16.Parse(V);
-                        break;
-                    case "Filter":
-                        m_Filter = V;
-                        break;
-                    case "ExposureInterval":
-                        m_ExposureInterval = Single.Parse(V);
-                        break;
-                    case "LimitingMagnitude":
-                        m_LimitingMagnitude = Single.Parse(V);
-                        break;
-                    case "Binning":
-                        m_Binning = Int16.Parse(V);
-                        break;
-                    case "RepeatCount":
-                        m_RepeatCount = Int16.Parse(V);
-                        break;
-                    case "AutoStack":
-                        m_AutoStack = Boolean.Parse(V);
-                        break;
-                    case "Dither":
-                        m_Dither = Single.Parse(V);
-                        break;
-                    case "DarkFrame":
-                        m_DarkFrame = Boolean.Parse(V);
-                        break;
-                    case "StartTime":
-                        m_StartTime = DateTime.Parse(V);
-                        m_StartTimeValid = true;
-                        break;
-                    case "CompletionTime":
-                        m_CompletionTime = DateTime.Parse(V);
-                        m_CompletionTimeValid = true;
-                        break;
-                    case "FailureReason":
-                        m_FailureReason = V;
-                        break;
-                    case "Directory":
-                        m_Directory = V;
-                        break;
-                    case "ImageFileList":
-                        m_ImageFileList = V;
-                        break;
-                    case "Bias":
-                        m_Bias = Boolean.Parse(V);
-                        break;
-                    case "Dark":
-                        m_Dark = Boolean.Parse(V);
-                        break;
-                    case "Flat":
-                        m_Flat = Boolean.Parse(V);
-                        break;
-                    case "HotPix":
-                        m_HotPix = Boolean.Parse(V);
-                        break;
+                    // Unknown element names are ignored. A badly formatted number, boolean or date
+                    // throws from Parse.
+                    switch (N)
+                    {
+                        case "Name":
+                            m_Name = V;
+                            break;
+                        case "Description":
+                            m_Description = V;
+                            break;
+                        case "Sequence":
+                            m_Sequence = Int16.Parse(V);
+                            break;
+                        case "Filter":
+                            m_Filter = V;
+                            break;
+                        case "ExposureInterval":
+                            m_ExposureInterval = Single.Parse(V);
+                            break;
+                        case "LimitingMagnitude":
+                            m_LimitingMagnitude = Single.Parse(V);
+                            break;
+                        case "Binning":
+                            m_Binning = Int16.Parse(V);
+                            break;
+                        case "RepeatCount":
+                            m_RepeatCount = Int16.Parse(V);
+                            break;
+                        case "AutoStack":
+                            m_AutoStack = Boolean.Parse(V);
+                            break;
+                        case "Dither":
+                            m_Dither = Single.Parse(V);
+                            break;
+                        case "DarkFrame":
+                            m_DarkFrame = Boolean.Parse(V);
+                            break;
+                        case "StartTime":
+                            m_StartTime = DateTime.Parse(V);
+                            m_StartTimeValid = true;
+                            break;
+                        case "CompletionTime":
+                            m_CompletionTime = DateTime.Parse(V);
+                            m_CompletionTimeValid = true;
+                            break;
+                        case "FailureReason":
+                            m_FailureReason = V;
+                            break;
+                        case "Directory":
+                            m_Directory = V;
+                            break;
+                        case "ImageFileList":
+                            m_ImageFileList = V;
+                            break;
+                        case "Bias":
+                            m_Bias = Boolean.Parse(V);
+                            break;
+                        case "Dark":
+                            m_Dark = Boolean.Parse(V);
+                            break;
+                        case "Flat":
+                            m_Flat = Boolean.Parse(V);
+                            break;
+                        case "HotPix":
+                            m_HotPix = Boolean.Parse(V);
+                            break;
+                    }
                 }
             }
-
-            System.Threading.Thread.CurrentThread.CurrentCulture = tmpCulture;
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = tmpCulture;
+            }
 
             // The import always ends in the Disabled state, whatever the XML says, and the record
             // is then written to the database and marked dirty.

@@ -636,12 +636,15 @@ namespace ALRINO.Scheduler {
 			m_CMD.CommandText="SelectObservationByID";
 			m_CMD.Parameters.Add("ObservationID",OleDbType.Integer).Value=m_ID;
 			OleDbDataReader D=m_DB.SafeReadOneRow(m_CMD);
-			// Any unsaved local edits are overwritten by the stored row.
-			_load(D);
-			D.Close();
+			try {
+				// Any unsaved local edits are overwritten by the stored row.
+				_load(D);
+			} finally {
+				D.Close();
+				m_CMD.Parameters.Clear();
+				m_CMD.CommandType=CommandType.Text;
+			}
             m_Constraints=null;
-			m_CMD.Parameters.Clear();
-			m_CMD.CommandType=CommandType.Text;
 		}
 
         public Observation Duplicate() { // make a copy of ourselves
@@ -838,7 +841,7 @@ namespace ALRINO.Scheduler {
         /// <param name="X"></param>
         public void ImportXml(System.Xml.XmlTextReader X) {
             // Throws when the reader is not on an Observation start element.
-            if (X.NodeType !=XmlNodeType.Element && X.Name != "Observation")
+            if (X.NodeType !=XmlNodeType.Element || X.Name != "Observation")
                 throw new Exception("Import sync error - Node not <Observation>");
             // we need to make sure the time conversion is set to the default ','
             System.Globalization.CultureInfo oldCI=System.Threading.Thread.CurrentThread.CurrentCulture;
@@ -846,111 +849,115 @@ namespace ALRINO.Scheduler {
             // ExportXml read back correctly.
             System.Threading.Thread.CurrentThread.CurrentCulture=System.Globalization.CultureInfo.InvariantCulture;
             //
-            while (X.Read()) {
-                if ((X.NodeType == XmlNodeType.EndElement) && (X.Name == "Observation")) break;
-                string XCName=X.Name;
-                switch(XCName) {
-                case "ImageSet":
-                    // get the set of images for this observation...
-                    // like this:
-                    // <ImageSet>
-                    //      <Name>GI Vir</Name>
-                    //      <Filter>Clear</Filter>
-                    //      <ExposureCount>5</ExposureCount>
-                    //      <ExposureTime>150</ExposureTime>
-                    // </ImageSet>
-                    Image I=m_DB.AddNewImage(m_ID);
-                    I.ImportXml(X);
-                    break;
-                case "Constraints" :
-                    // get the constraints
-                    // like this...
-                    // <Constraints>
-                    //      <To1Am>
-					//          <Day type="True/False" column="1">True</Day>
-					//          <Night type="True/False" column="2">True</Night>
-                    //      <To1Am>
-                    // </Constraints>
-
-                    if (X.IsEmptyElement) break;
-                    // Walks each constraint element until the closing Constraints tag; each
-                    // parameter is read as start tag, text, end tag, so an empty parameter element
-                    // would shift the reading.
-                    do {
-                        if (!X.Read()) break;
-                        if ((X.NodeType == XmlNodeType.EndElement) && (X.Name == XCName)) break;
-                        // this is a specific constraint.
-                        Constraint C=Constraints[X.Name];
-                        for (int i=0;i<C.ParamName.Length;i++) {
-                            // name
-                            if (!X.Read()) break;
-                            // column
-                            int Col=int.Parse(X.GetAttribute("column"))-1;
-                            // type
-                            string T=X.GetAttribute("type");
-							// text
-							if (!X.Read()) break;
-                            // value
-							string ParamText=X.Value;
-							// close
-							if (!X.Read()) break;
-                            //
-                            switch(T) {
-                            // Presence of the parameter means it is set, so the text is not
-                            // parsed.
-                            case "True/False": C.ParamValue[Col]=true;break;
-                            case "Sky": C.ParamValue[Col]=int.Parse(ParamText);break;
-                            // Other types are converted from text to the parameter's declared type
-                            // under the invariant culture.
-                            default: C.ParamValue[Col]=Convert.ChangeType(ParamText,C.ParamType[Col]);break;
-                            }
-                        }
-                    } while (X.Read());
-                    break;
-                default:
-                    // these are just values.
-                    // like this
-                    //      <Value>...</Value>
-                    if (!X.Read())break;
-                    string Value=X.Value;
-                    if (!X.Read())break;
+            try {
+                while (X.Read()) {
+                    if ((X.NodeType == XmlNodeType.EndElement) && (X.Name == "Observation")) break;
+                    string XCName=X.Name;
                     switch(XCName) {
-                    case "Name":m_Name=Value;break;
-                    case "Type":m_Type=Value;break;
-                    case "Description":m_Description=Value;break;
-                    case "Sequence":m_Sequence=short.Parse(Value);break;
-                    case "ImmediatelyAfterPrevious":m_ImmediatelyAfterPrevious=bool.Parse(Value);break;
-                    case "TimeFromPrevious":m_TimeFromPrevious=int.Parse(Value);break;
-                    case "TimingTolerance":m_TimingTolerance=int.Parse(Value);break;
-                    case "EstimatedTime":m_EstimatedTime=int.Parse(Value);break;
-                    case "EarliestTime":m_Earliest=DateTime.Parse(Value);m_EarliestValid=true;break;
-                    case "LatestTime":m_Latest=DateTime.Parse(Value);m_LatestValid=true;break;
-                    case "StartTime":m_StartTime=DateTime.Parse(Value);m_StartTimeValid=true;break;
-                    case "CompletionTime":m_CompletionTime=DateTime.Parse(Value);m_CompletionTimeValid=true;break;
-                    case "FailureReason":m_FailureReason=Value;break;
-                    case "RightAscension":m_RA=double.Parse(Value);break;
-                    case "Declination":m_Dec=double.Parse(Value);break;
-                    case "PositionAngle":m_PA=double.Parse(Value);break;
-                    case "OrbitalElements":m_Elements=Value;break;
-                    case "Planet":m_Planet=Value;break;
-                    case "FlatField":m_FlatField=bool.Parse(Value);break;
-                    case "OrbitalTracking":m_OrbitalTracking=bool.Parse(Value);break;
-                    case "AutoFocus":m_AutoFocus=bool.Parse(Value);break;
-                    case "SetCount":m_SetCount=int.Parse(Value);break;
-                    case "SetsCompleted": m_SetsCompleted	= int.Parse(Value); break;
-                    case "LastSequencerLog": m_lastSequencerLog= Value.Trim(); break;
-                    // Unknown elements, including Status and AcquireNow, are skipped.
-                    default:break;
+                    case "ImageSet":
+                        // get the set of images for this observation...
+                        // like this:
+                        // <ImageSet>
+                        //      <Name>GI Vir</Name>
+                        //      <Filter>Clear</Filter>
+                        //      <ExposureCount>5</ExposureCount>
+                        //      <ExposureTime>150</ExposureTime>
+                        // </ImageSet>
+                        Image I=m_DB.AddNewImage(m_ID);
+                        I.ImportXml(X);
+                        break;
+                    case "Constraints" :
+                        // get the constraints
+                        // like this...
+                        // <Constraints>
+                        //      <To1Am>
+    					//          <Day type="True/False" column="1">True</Day>
+    					//          <Night type="True/False" column="2">True</Night>
+                        //      <To1Am>
+                        // </Constraints>
+
+                        if (X.IsEmptyElement) break;
+                        // Walks each constraint element until the closing Constraints tag; each
+                        // parameter is read as start tag, text, end tag, so an empty parameter element
+                        // would shift the reading.
+                        do {
+                            if (!X.Read()) break;
+                            if ((X.NodeType == XmlNodeType.EndElement) && (X.Name == XCName)) break;
+                            // this is a specific constraint.
+                            Constraint C=Constraints[X.Name];
+                            for (int i=0;i<C.ParamName.Length;i++) {
+                                // name
+                                if (!X.Read()) break;
+                                // column
+                                int Col=int.Parse(X.GetAttribute("column"))-1;
+                                // type
+                                string T=X.GetAttribute("type");
+    							// text
+    							if (!X.Read()) break;
+                                // value
+    							string ParamText=X.Value;
+    							// close
+    							if (!X.Read()) break;
+                                //
+                                switch(T) {
+                                // Presence of the parameter means it is set, so the text is not
+                                // parsed.
+                                case "True/False": C.ParamValue[Col]=true;break;
+                                case "Sky": C.ParamValue[Col]=int.Parse(ParamText);break;
+                                // Other types are converted from text to the parameter's declared type
+                                // under the invariant culture.
+                                default: C.ParamValue[Col]=Convert.ChangeType(ParamText,C.ParamType[Col]);break;
+                                }
+                            }
+                        } while (X.Read());
+                        break;
+                    default:
+                        // these are just values.
+                        // like this
+                        //      <Value>...</Value>, or <Value /> for ""
+                        bool Empty=X.IsEmptyElement;
+                        if (!Empty && !X.Read())break;
+                        string Value=Empty ? "" : X.Value;
+                        if (!Empty && !X.Read())break;
+                        switch(XCName) {
+                        case "Name":m_Name=Value;break;
+                        case "Type":m_Type=Value;break;
+                        case "Description":m_Description=Value;break;
+                        case "Sequence":m_Sequence=short.Parse(Value);break;
+                        case "ImmediatelyAfterPrevious":m_ImmediatelyAfterPrevious=bool.Parse(Value);break;
+                        case "TimeFromPrevious":m_TimeFromPrevious=int.Parse(Value);break;
+                        case "TimingTolerance":m_TimingTolerance=int.Parse(Value);break;
+                        case "EstimatedTime":m_EstimatedTime=int.Parse(Value);break;
+                        case "EarliestTime":m_Earliest=DateTime.Parse(Value);m_EarliestValid=true;break;
+                        case "LatestTime":m_Latest=DateTime.Parse(Value);m_LatestValid=true;break;
+                        case "StartTime":m_StartTime=DateTime.Parse(Value);m_StartTimeValid=true;break;
+                        case "CompletionTime":m_CompletionTime=DateTime.Parse(Value);m_CompletionTimeValid=true;break;
+                        case "FailureReason":m_FailureReason=Value;break;
+                        case "RightAscension":m_RA=double.Parse(Value);break;
+                        case "Declination":m_Dec=double.Parse(Value);break;
+                        case "PositionAngle":m_PA=double.Parse(Value);break;
+                        case "OrbitalElements":m_Elements=Value;break;
+                        case "Planet":m_Planet=Value;break;
+                        case "FlatField":m_FlatField=bool.Parse(Value);break;
+                        case "OrbitalTracking":m_OrbitalTracking=bool.Parse(Value);break;
+                        case "AutoFocus":m_AutoFocus=bool.Parse(Value);break;
+                        case "SetCount":m_SetCount=int.Parse(Value);break;
+                        case "SetsCompleted": m_SetsCompleted	= int.Parse(Value); break;
+                        case "LastSequencerLog": m_lastSequencerLog= Value.Trim(); break;
+                        // Unknown elements, including Status and AcquireNow, are skipped.
+                        default:break;
+                        }
+    					break;
                     }
-					break;
                 }
+            } finally {
+                // The culture is restored before Update, which sets invariant culture again for its
+                // own SQL.
+                System.Threading.Thread.CurrentThread.CurrentCulture=oldCI;
             }
             // Status is forced to Disabled whatever the file holds, matching what ExportXml
             // writes.
             m_Status=StatusValue.Disabled;
-            // The culture is restored before Update, which sets invariant culture again for its
-            // own SQL.
-            System.Threading.Thread.CurrentThread.CurrentCulture=oldCI;
             // Saves the imported fields and constraints and marks the row dirty.
             Update(true);
         }

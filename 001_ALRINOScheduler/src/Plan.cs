@@ -664,10 +664,16 @@ namespace ALRINO.Scheduler
 			m_CMD.CommandText = "SelectPlanByID";
 			m_CMD.Parameters.Add("PlanID", OleDbType.Integer).Value = m_ID;
 			OleDbDataReader R = m_DB.SafeReadOneRow(m_CMD);
-			_load(R);
-			R.Close();
-			m_CMD.Parameters.Clear();
-			m_CMD.CommandType = CommandType.Text;
+			try
+			{
+				_load(R);
+			}
+			finally
+			{
+				R.Close();
+				m_CMD.Parameters.Clear();
+				m_CMD.CommandType = CommandType.Text;
+			}
 		}
 
 		public Plan Duplicate()
@@ -839,64 +845,70 @@ namespace ALRINO.Scheduler
 			string E;
 			string V;
 
-			if((X.NodeType != XmlNodeType.Element) && (X.Name != "Plan"))
+			if((X.NodeType != XmlNodeType.Element) || (X.Name != "Plan"))
 				throw new Exception("Import sync error - Node not <Plan>");
 			SaveCI = Thread.CurrentThread.CurrentCulture;
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-			while(true)
+			try
 			{
-				// Running out of input before </Plan> ends the loop quietly, and the fields read
-				// so far are still saved.
-				if(!X.Read()) break;	// Read the XML
-				if((X.NodeType == XmlNodeType.EndElement) && (X.Name == "Plan"))
-					break;
-				// Process current XML Node
-				if(X.Name == "Observation")
+				while(true)
 				{
-					// Each <Observation> is created in the database under this plan's ID straight
-					// away and then reads its own subtree. This relies on that method consuming
-					// its own end element.
-					O = m_DB.AddNewObservation(m_ID);
-					O.ImportXml(X);
-				}
-				else
-				{
-					E = X.Name;
-					// Assumes each simple element is start tag, text and end tag. An empty element
-					// such as <Description/> puts the reader out of step with this three-read
-					// pattern.
-					if(!X.Read()) break;
-					V = X.Value;
-					if(!X.Read()) break;
-					// Unknown element names, including Status, are skipped. Absent optional dates
-					// keep this object's previous values and validity flags, because nothing here
-					// clears them.
-					switch(E)
+					// Running out of input before </Plan> ends the loop quietly, and the fields read
+					// so far are still saved.
+					if(!X.Read()) break;	// Read the XML
+					if((X.NodeType == XmlNodeType.EndElement) && (X.Name == "Plan"))
+						break;
+					// Process current XML Node
+					if(X.Name == "Observation")
 					{
-						case "Name": m_Name = V; break;
-						case "Description": m_Description = V; break;
-						case "BasePriority": m_BasePriority = short.Parse(V); break;
-						case "Priority": m_Priority = double.Parse(V); break;
-						case "BestEfforts": m_BestEfforts = bool.Parse(V); break;
-						case "MonitorInterval": m_MonitorInterval = short.Parse(V); break;
-						// DateTime.Parse runs under the invariant culture, matching the "s" format
-						// that ExportXml writes.
-						case "TimeStamp": m_TimeStamp = DateTime.Parse(V); m_TimeStampValid = true; break;
-						case "TimeSpan": m_TimeSpan = int.Parse(V); break;
-						case "EarliestTime": m_Earliest = DateTime.Parse(V); m_EarliestValid = true; break;
-						case "LatestTime": m_Latest = DateTime.Parse(V); m_LatestValid = true; break;
-						case "RunAtTime": m_RunAtTime = bool.Parse(V); break;
-						case "RetryCount": m_RetryCount = short.Parse(V); break;
-						case "StartTime": m_StartTime = DateTime.Parse(V); m_StartTimeValid = true; break;
-						case "CompletionTime": m_CompletionTime = DateTime.Parse(V); m_CompletionTimeValid = true; break;
-						case "FailureReason": m_FailureReason = V; break;
-						case "DeferralExpires": m_DeferralExpires = DateTime.Parse(V); m_DeferralExpiresValid = true; break;
-						case "AllowExpires": m_AllowExpires = DateTime.Parse(V); m_AllowExpiresValid = true; break;
+						// Each <Observation> is created in the database under this plan's ID straight
+						// away and then reads its own subtree. This relies on that method consuming
+						// its own end element.
+						O = m_DB.AddNewObservation(m_ID);
+						O.ImportXml(X);
+					}
+					else
+					{
+						E = X.Name;
+						// Assumes each simple element is start tag, text and end tag, or one empty
+						// element such as <Name />, which reads as "".
+						bool Empty = X.IsEmptyElement;
+						if(!Empty && !X.Read()) break;
+						V = Empty ? "" : X.Value;
+						if(!Empty && !X.Read()) break;
+						// Unknown element names, including Status, are skipped. Absent optional dates
+						// keep this object's previous values and validity flags, because nothing here
+						// clears them.
+						switch(E)
+						{
+							case "Name": m_Name = V; break;
+							case "Description": m_Description = V; break;
+							case "BasePriority": m_BasePriority = short.Parse(V); break;
+							case "Priority": m_Priority = double.Parse(V); break;
+							case "BestEfforts": m_BestEfforts = bool.Parse(V); break;
+							case "MonitorInterval": m_MonitorInterval = short.Parse(V); break;
+							// DateTime.Parse runs under the invariant culture, matching the "s" format
+							// that ExportXml writes.
+							case "TimeStamp": m_TimeStamp = DateTime.Parse(V); m_TimeStampValid = true; break;
+							case "TimeSpan": m_TimeSpan = int.Parse(V); break;
+							case "EarliestTime": m_Earliest = DateTime.Parse(V); m_EarliestValid = true; break;
+							case "LatestTime": m_Latest = DateTime.Parse(V); m_LatestValid = true; break;
+							case "RunAtTime": m_RunAtTime = bool.Parse(V); break;
+							case "RetryCount": m_RetryCount = short.Parse(V); break;
+							case "StartTime": m_StartTime = DateTime.Parse(V); m_StartTimeValid = true; break;
+							case "CompletionTime": m_CompletionTime = DateTime.Parse(V); m_CompletionTimeValid = true; break;
+							case "FailureReason": m_FailureReason = V; break;
+							case "DeferralExpires": m_DeferralExpires = DateTime.Parse(V); m_DeferralExpiresValid = true; break;
+							case "AllowExpires": m_AllowExpires = DateTime.Parse(V); m_AllowExpiresValid = true; break;
+						}
 					}
 				}
 			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = SaveCI;
+			}
 			m_Status = StatusValue.Disabled;	//	Insure that no imported plan begins running immediately
-			Thread.CurrentThread.CurrentCulture = SaveCI;
 			// Saves all fields with Dirty set and raises the change event. This runs after the
 			// culture is restored, which is harmless because Update switches culture itself.
 			Update(true);	//	Calculate plan status

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -287,6 +288,26 @@ namespace Scheduler.Tests
 			Assert.False(O.Constraints["Sky"].Active);
 			DB.Command.CommandText = "SELECT Count(*) FROM Sky_Constraint;";
 			Assert.Equal(0, DB.SafeExecuteScalar(DB.Command));
+
+			// Under a comma-decimal culture fractions still insert and update as numbers
+			CultureInfo Saved = CultureInfo.CurrentCulture;
+			CultureInfo Comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+			Comma.NumberFormat.NumberDecimalSeparator = ",";
+			CultureInfo.CurrentCulture = Comma;
+			try
+			{
+				O.Constraints["Airmass"].SetParamValue(0, 1.75);
+				O.Constraints["MoonAvoidance"].SetParamValue(0, 15.5);
+				O.Constraints["MoonAvoidance"].SetParamValue(1, 6.5);
+				O.Update(false);
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = Saved;
+			}
+			O.Refresh();
+			Assert.Equal(1.75, O.Constraints["Airmass"].GetParamValue(0));
+			Assert.Equal(new object[] {15.5, 6.5}, O.Constraints["MoonAvoidance"].ParamValue);
 		}
 
 		[Fact]
