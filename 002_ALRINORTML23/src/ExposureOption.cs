@@ -117,9 +117,10 @@ using LiquidTechnologies.Runtime.Net35;
          set
          {
             // Switching validity either way discards the old value, so re-enabling gives 0.0, not
-            // the value set earlier; it does not clear Offset or update ChoiceSelectedElement.
+            // the value set earlier; it clears the choice, so Dither alone is selected or none is.
             if(value != m_IsValidDither)
             {
+               ClearChoice(value ? "Dither" : "");
                m_Dither = 0.0f;
 
                m_IsValidDither = value;

@@ -120,10 +120,11 @@ using LiquidTechnologies.Runtime.Net35;
          }
          set
          {
-            // Any change of validity resets Phase to 0.0, and does not touch Down, Lorentzian or
-            // ChoiceSelectedElement.
+            // Any change of validity resets Phase to 0.0 and clears the choice, so Phase alone is
+            // selected or none is.
             if(value != m_IsValidPhase)
             {
+               ClearChoice(value ? "Phase" : "");
                m_Phase = 0.0f;
 
                m_IsValidPhase = value;
@@ -163,9 +164,11 @@ using LiquidTechnologies.Runtime.Net35;
          }
          set
          {
-            // Toggling validity resets Down to false, so the previous value is never recovered.
+            // Toggling validity resets Down to false, so the previous value is never recovered, and
+            // clears the choice, so Down alone is selected or none is.
             if(value != m_IsValidDown)
             {
+               ClearChoice(value ? "Down" : "");
                m_Down = false;
 
                m_IsValidDown = value;

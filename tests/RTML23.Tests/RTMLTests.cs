@@ -160,6 +160,10 @@ namespace RTML23.Tests
 			E.Dither = 2.0f;
 			Assert.Null(E.Offset);
 			Assert.Equal("Dither", E.ChoiceSelectedElement);
+			E.Offset = new Offset();
+			E.IsValidDither = true;
+			Assert.Null(E.Offset);
+			Assert.Equal("Dither", E.ChoiceSelectedElement);
 		}
 	}
 }
