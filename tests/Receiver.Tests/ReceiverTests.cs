@@ -49,7 +49,7 @@ namespace Receiver.Tests
         return r.ReadToEnd();
     }
 
-    // Job 11/12: `mono VOReceiver.exe` in a fresh folder opens its window, writes VOReceiver.exe.xml
+    // `mono VOReceiver.exe` in a fresh folder opens its window, writes VOReceiver.exe.xml
     // beside itself with every [DefaultValue], and (Log Directory being empty) logs under My Documents.
     [Fact]
     public void FirstStartWritesEveryDefaultBesideTheExecutable()
@@ -90,7 +90,7 @@ namespace Receiver.Tests
       Assert.Equal(defaults.OrderBy(s => s, StringComparer.Ordinal), saved.OrderBy(s => s, StringComparer.Ordinal));
     }
 
-    // Job 11: the window shows the settings by category; PropertySorter, the grid's converter,
+    // The window shows the settings by category; PropertySorter, the grid's converter,
     // hands the properties over in [PropertyOrder] order. (Mono's grid then lists the rows of a
     // category by label: its GridItemCollection is a SortedList.)
     [Fact]
@@ -126,7 +126,7 @@ namespace Receiver.Tests
       Assert.Equal(new[] { "Zulu", "Alpha" }, TypeDescriptor.GetConverter(o).GetProperties(o).Cast<PropertyDescriptor>().Select(pd => pd.Name));
     }
 
-    // Job 12: settings changed in the grid or through RcvrConfig are in the file at once and read
+    // Settings changed in the grid or through RcvrConfig are in the file at once and read
     // back after a restart; an empty FilterArguments is removed and reads back as its default.
     [Fact]
     public void ChangedSettingsAreSavedAndReadBackAfterRestart()
@@ -160,7 +160,7 @@ namespace Receiver.Tests
       }
     }
 
-    // Job 13: the log opens in the configured (new) directory with its header, keeps only the
+    // The log opens in the configured (new) directory with its header, keeps only the
     // messages at or below the configured level, and is closed with the window.
     [Fact]
     public void LogKeepsMessagesUpToTheConfiguredLevelAndClosesWithTheWindow()

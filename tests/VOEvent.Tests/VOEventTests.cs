@@ -28,14 +28,14 @@ namespace ALRINO.Scheduler.VOEvent2.Tests
             return "<v:" + name + " xmlns:v='" + Ns + "' " + attributes + ">" + content + "</v:" + name + ">";
         }
 
-        // ---------------------------------------------------------------- job 9: parse
+        // ---------------------------------------------------------------- parse
 
         [Theory]
         [InlineData("FromXml")]
         [InlineData("FromXmlFile")]
         [InlineData("FromXmlStream")]
         [InlineData("FromXmlElement")]
-        public void Job9_SampleParsesThroughEachClassFactoryEntry(string entry)
+        public void SampleParsesThroughEachClassFactoryEntry(string entry)
         {
             XmlObjectBase parsed;
             if (entry == "FromXml")
@@ -117,7 +117,7 @@ namespace ALRINO.Scheduler.VOEvent2.Tests
         [InlineData("<VOEvent version='2.0' ivorn='x'/>", null)]
         [InlineData("<v:VOEvent xmlns:v='" + Ns + "' xmlns:xsi='http://www.w3.org/2001/XMLSchema-instance' xsi:type='v:Nothing' version='2.0' ivorn='x'/>", null)]
         [InlineData("<Link xmlns:v='" + Ns + "' xmlns:xsi='http://www.w3.org/2001/XMLSchema-instance' xsi:type='v:Reference' uri='http://x'/>", typeof(Reference))]
-        public void Job9_ClassComesFromElementNameOrXsiType_ElseLtException(string xml, Type expected)
+        public void ClassComesFromElementNameOrXsiType_ElseLtException(string xml, Type expected)
         {
             if (expected == null)
                 Assert.Throws<LtException>(() => ClassFactory.FromXml(xml));
@@ -125,10 +125,10 @@ namespace ALRINO.Scheduler.VOEvent2.Tests
                 Assert.IsType(expected, ClassFactory.FromXml(xml));
         }
 
-        // ---------------------------------------------------------------- job 10: build, change, write
+        // ---------------------------------------------------------------- build, change, write
 
         [Fact]
-        public void Job10_VOEventBuiltInCodeWritesXmlThatParsesToTheSameValues()
+        public void VOEventBuiltInCodeWritesXmlThatParsesToTheSameValues()
         {
             VOEvent ev = new VOEvent { Ivorn = "ivo://example.org/test#1", Role = Enumerations.RoleValues.Test };
             ev.Who = new Who { AuthorIVORN = "ivo://example.org/me", Author = new Author { ContactName = "Me" } };
@@ -173,7 +173,7 @@ namespace ALRINO.Scheduler.VOEvent2.Tests
         }
 
         [Fact]
-        public void Job10_ParsedVOEventChangedInCodeWritesItsChangesBack()
+        public void ParsedVOEventChangedInCodeWritesItsChangesBack()
         {
             VOEvent ev = Sample();
             Assert.Equal(ev.ToXml(), Parse(ev.ToXml()).ToXml());   // nothing lost on the way round
@@ -197,7 +197,7 @@ namespace ALRINO.Scheduler.VOEvent2.Tests
         }
 
         [Fact]
-        public void Job10_UnknownEnumerationFailsAndUnsetOptionalCannotBeRead()
+        public void UnknownEnumerationFailsAndUnsetOptionalCannotBeRead()
         {
             string bad = File.ReadAllText(SamplePath).Replace("role=\"observation\"", "role=\"rumour\"");
             Assert.Throws<LtInvalidValueException>(() => ClassFactory.FromXml(bad));
@@ -208,7 +208,7 @@ namespace ALRINO.Scheduler.VOEvent2.Tests
             Assert.Throws<LtInvalidStateException>(() => ev.Why.Importance);
         }
 
-        // ---------------------------------------------------------------- the rules the jobs rest on
+        // ---------------------------------------------------------------- the rules that parsing and writing rest on
 
         [Fact]
         public void Choice_HoldsOneBranchAndWritesOnlyTheSelectedOne()
