@@ -5,7 +5,7 @@ namespace ALRINO.Scheduler.VOEvent2
 	/// <summary>
 	/// AstroCoordSystem element carrying only the optional id attribute.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.XmlElement, XmlObjectBase.XmlElementType.GlobalDefinition, "AstroCoordSystem", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "AstroCoordSystem", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
 	public class AstroCoordSystem : ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 	{

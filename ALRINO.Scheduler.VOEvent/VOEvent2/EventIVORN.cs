@@ -6,7 +6,7 @@ namespace ALRINO.Scheduler.VOEvent2
 	/// <summary>
 	/// EventIVORN element with an optional cite attribute and text content held in PrimitiveValue.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.XmlElement, XmlObjectBase.XmlElementType.GlobalDefinition, "EventIVORN", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "EventIVORN", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
 	public class EventIVORN : ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 	{
@@ -105,7 +105,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		/// <summary>
 		/// The text content has no validity flag; it starts empty and reads back without throwing.
 		/// </summary>
-		[PrimitiveValueInfo((LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.String, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L)]
+		[PrimitiveValueInfo(Conversions.ConversionType.type_string, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L)]
 		public string PrimitiveValue
 		{
 			set

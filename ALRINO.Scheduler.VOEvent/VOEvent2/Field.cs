@@ -7,7 +7,7 @@ namespace ALRINO.Scheduler.VOEvent2
 	/// Field element whose name, ucd, unit and utype attributes start unset, while dataType starts
 	/// set.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.XmlElement, XmlObjectBase.XmlElementType.GlobalDefinition, "Field", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "Field", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
 	public class Field : ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 	{
@@ -95,7 +95,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[AttributeInfoPrimitive("name", "", "IsValidName", (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.String, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[AttributeInfoPrimitive("name", "", "IsValidName", Conversions.ConversionType.type_string, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 		public string Name
 		{
 			set
@@ -130,7 +130,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[AttributeInfoPrimitive("ucd", "", "IsValidUcd", (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.String, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[AttributeInfoPrimitive("ucd", "", "IsValidUcd", Conversions.ConversionType.type_string, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 		public string Ucd
 		{
 			set
@@ -165,7 +165,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[AttributeInfoPrimitive("unit", "", "IsValidUnit", (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.String, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[AttributeInfoPrimitive("unit", "", "IsValidUnit", Conversions.ConversionType.type_string, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 		public string Unit
 		{
 			set
@@ -243,7 +243,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[AttributeInfoPrimitive("utype", "", "IsValidUtype", (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.String, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[AttributeInfoPrimitive("utype", "", "IsValidUtype", Conversions.ConversionType.type_string, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 		public string Utype
 		{
 			set
@@ -281,7 +281,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[ElementInfoSeqClsCol("Field_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlObjectBase.XmlElementType.ParticleElement)]
+		[ElementInfoSeqClsCol("Field_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlObjectBase.XmlElementType.PseudoElement)]
 		public VOEventParser.XmlObjectCollection<Fields> Field_Groups
 		{
 			get 

@@ -7,7 +7,7 @@ namespace ALRINO.Scheduler.VOEvent2
 	/// Group element with optional name and type attributes and any number of child items kept in
 	/// Group_Groups.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.XmlElement, XmlObjectBase.XmlElementType.GlobalDefinition, "Group", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "Group", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
 	public class Group : ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 	{
@@ -80,7 +80,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[AttributeInfoPrimitive("name", "", "IsValidName", (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.String, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[AttributeInfoPrimitive("name", "", "IsValidName", Conversions.ConversionType.type_string, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 		public string Name
 		{
 			set
@@ -120,7 +120,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[AttributeInfoPrimitive("type", "", "IsValidType", (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.String, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[AttributeInfoPrimitive("type", "", "IsValidType", Conversions.ConversionType.type_string, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 		public string Type
 		{
 			set
@@ -159,7 +159,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[ElementInfoSeqClsCol("Group_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlObjectBase.XmlElementType.ParticleElement)]
+		[ElementInfoSeqClsCol("Group_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlObjectBase.XmlElementType.PseudoElement)]
 		public VOEventParser.XmlObjectCollection<Groups> Group_Groups
 		{
 			get 

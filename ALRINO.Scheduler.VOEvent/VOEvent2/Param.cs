@@ -7,7 +7,7 @@ namespace ALRINO.Scheduler.VOEvent2
 	using Conversions=LiquidTechnologies.Runtime.Net35.Conversions;
 
 
-[XmlObjectInfo(XmlElementGroupType.Sequence, XmlElementType.Local, "Param", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+[XmlObjectInfo(XmlElementGroupType.Sequence, XmlElementType.Element, "Param", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
 public class Param :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 {
 
@@ -137,7 +137,7 @@ public class Param :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// <summary>
 	/// Exception: Property Name is not valid.
 	/// </summary>
-	[AttributeInfoPrimitive("name", "", "IsValidName", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
+	[AttributeInfoPrimitive("name", "", "IsValidName", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
 	public string Name
 	{
 		get
@@ -187,7 +187,7 @@ public class Param :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// <summary>
 	/// Exception: Property Ucd is not valid.
 	/// </summary>
-	[AttributeInfoPrimitive("ucd", "", "IsValidUcd", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
+	[AttributeInfoPrimitive("ucd", "", "IsValidUcd", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
 	public string Ucd
 	{
 		get
@@ -229,7 +229,7 @@ public class Param :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// <summary>
 	/// Exception: Property Value is not valid.
 	/// </summary>
-	[AttributeInfoPrimitive("value", "", "IsValidValue", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
+	[AttributeInfoPrimitive("value", "", "IsValidValue", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
 	public string Value
 	{
 		get
@@ -271,7 +271,7 @@ public class Param :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// <summary>
 	/// Exception: Property Unit is not valid.
 	/// </summary>
-	[AttributeInfoPrimitive("unit", "", "IsValidUnit", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
+	[AttributeInfoPrimitive("unit", "", "IsValidUnit", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
 	public string Unit
 	{
 		get
@@ -370,7 +370,7 @@ public class Param :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// <summary>
 	/// Exception: Property Utype is not valid.
 	/// </summary>
-	[AttributeInfoPrimitive("utype", "", "IsValidUtype", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
+	[AttributeInfoPrimitive("utype", "", "IsValidUtype", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
 	public string Utype
 	{
 		get
@@ -416,7 +416,7 @@ public class Param :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 
 
-	[ElementInfoSeqClsCol("Param_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlElementType.Global)]
+	[ElementInfoSeqClsCol("Param_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlElementType.PseudoElement)]
 	public ALRINO.Scheduler.VOEventParser.XmlObjectCollection<Params>  Param_Groups
 	{
 		get {return m_Param_Groups;	}	// Element corresponds to a collection object
@@ -463,7 +463,7 @@ public class Param :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 
 
-[XmlObjectInfo(XmlElementGroupType.Sequence, XmlElementType.Local, "Inference", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+[XmlObjectInfo(XmlElementGroupType.Sequence, XmlElementType.Element, "Inference", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
 public class Inference :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 {
 
@@ -563,7 +563,7 @@ public class Inference :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// <summary>
 	/// Exception: Property Probability is not valid.
 	/// </summary>
-	[AttributeInfoPrimitive("probability", "", "IsValidProbability", Conversions.ConversionType.FloatingPoint, null, WhitespaceUtils.WhitespaceRule.CollapseAndTrim, "", -1, -1, "0.0", "1.0", "", "", -1, -1, -1)]
+	[AttributeInfoPrimitive("probability", "", "IsValidProbability", Conversions.ConversionType.type_float, null, WhitespaceUtils.WhitespaceRule.Collapse, "", -1, -1, "0.0", "1.0", "", "", -1, -1, -1)]
 	public float Probability
 	{
 		get
@@ -607,7 +607,7 @@ public class Inference :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// <summary>
 	/// Exception: Property Relation is not valid.
 	/// </summary>
-	[AttributeInfoPrimitive("relation", "", "IsValidRelation", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
+	[AttributeInfoPrimitive("relation", "", "IsValidRelation", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
 	public string Relation
 	{
 		get
@@ -650,7 +650,7 @@ public class Inference :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 
 
-	[ElementInfoSeqClsCol("Inference_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlElementType.Global)]
+	[ElementInfoSeqClsCol("Inference_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlElementType.PseudoElement)]
 	public ALRINO.Scheduler.VOEventParser.XmlObjectCollection<Inferences>  Inference_Groups
 	{
 		get {return m_Inference_Groups;	}	// Element corresponds to a collection object
@@ -695,7 +695,7 @@ public class Inference :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 
 
-[XmlObjectInfo(XmlElementGroupType.All, XmlElementType.Local, "ObservatoryLocation", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+[XmlObjectInfo(XmlElementGroupType.All, XmlElementType.Element, "ObservatoryLocation", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
 public class ObservatoryLocation :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 {
 
@@ -792,7 +792,7 @@ public class ObservatoryLocation :    ALRINO.Scheduler.VOEventParser.XmlCommonBa
 	/// <summary>
 	/// Exception: Property Id is not valid.
 	/// </summary>
-	[AttributeInfoPrimitive("id", "", "IsValidId", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
+	[AttributeInfoPrimitive("id", "", "IsValidId", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
 	public string Id
 	{
 		get
@@ -831,7 +831,7 @@ public class ObservatoryLocation :    ALRINO.Scheduler.VOEventParser.XmlCommonBa
 
 
 
-	[ElementInfoAllClsOpt("AstroCoordSystem", "", XmlElementType.Local, typeof(AstroCoordSystem))]
+	[ElementInfoAllClsOpt("AstroCoordSystem", "", XmlElementType.Element, typeof(AstroCoordSystem))]
 	public AstroCoordSystem AstroCoordSystem
 	{
 		get {return m_AstroCoordSystem;	}	// Element corresponds to a class object
@@ -855,7 +855,7 @@ public class ObservatoryLocation :    ALRINO.Scheduler.VOEventParser.XmlCommonBa
 
 
 
-	[ElementInfoAllClsOpt("AstroCoords", "", XmlElementType.Local, typeof(AstroCoords))]
+	[ElementInfoAllClsOpt("AstroCoords", "", XmlElementType.Element, typeof(AstroCoords))]
 	public AstroCoords AstroCoords
 	{
 		get {return m_AstroCoords;	}	// Element corresponds to a class object
@@ -905,7 +905,7 @@ public class ObservatoryLocation :    ALRINO.Scheduler.VOEventParser.XmlCommonBa
 
 
 
-[XmlObjectInfo(XmlElementGroupType.Sequence, XmlElementType.Local, "TimeInstant", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+[XmlObjectInfo(XmlElementGroupType.Sequence, XmlElementType.Element, "TimeInstant", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
 public class TimeInstant :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 {
 
@@ -977,7 +977,7 @@ public class TimeInstant :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 
 
-	[ElementInfoSeqClsCol("TimeInstant_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlElementType.Global)]
+	[ElementInfoSeqClsCol("TimeInstant_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlElementType.PseudoElement)]
 	public ALRINO.Scheduler.VOEventParser.XmlObjectCollection<TimeInstants>  TimeInstant_Groups
 	{
 		get {return m_TimeInstant_Groups;	}	// Element corresponds to a collection object
@@ -1019,7 +1019,7 @@ public class TimeInstant :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 
 
-[XmlObjectInfo(XmlElementGroupType.All, XmlElementType.Local, "Position2D", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+[XmlObjectInfo(XmlElementGroupType.All, XmlElementType.Element, "Position2D", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
 public class Position2D :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 {
 
@@ -1123,7 +1123,7 @@ public class Position2D :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// <summary>
 	/// Exception: Property Unit is not valid.
 	/// </summary>
-	[AttributeInfoPrimitive("unit", "", "IsValidUnit", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
+	[AttributeInfoPrimitive("unit", "", "IsValidUnit", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
 	public string Unit
 	{
 		get
@@ -1170,7 +1170,7 @@ public class Position2D :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// <summary>
 	/// Exception: Property Name1 is not valid.
 	/// </summary>
-	[ElementInfoAllPrimOpt("Name1", "", "IsValidName1", null, Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
+	[ElementInfoAllPrimOpt("Name1", "", "IsValidName1", null, Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
 	public string Name1
 	{
 		get
@@ -1214,7 +1214,7 @@ public class Position2D :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// <summary>
 	/// Exception: Property Name2 is not valid.
 	/// </summary>
-	[ElementInfoAllPrimOpt("Name2", "", "IsValidName2", null, Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
+	[ElementInfoAllPrimOpt("Name2", "", "IsValidName2", null, Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1)]
 	public string Name2
 	{
 		get
@@ -1261,7 +1261,7 @@ public class Position2D :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// Value2 is a mandatory element: Init always creates one, and the setter rejects null through
 	/// Throw_IfPropertyIsNull, so Value2 is never null after construction through this API.
 	/// </summary>
-	[ElementInfoAllClsMnd("Value2", "", XmlElementType.Local, typeof(Value2), true)]
+	[ElementInfoAllClsMnd("Value2", "", XmlElementType.Element, typeof(Value2), true)]
 	public Value2 Value2
 	{
 		get {return m_Value2;	}	// Element corresponds to a class object
@@ -1285,7 +1285,7 @@ public class Position2D :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 	/// Error2Radius is a mandatory element with no validity flag, so it is always written; an unset
 	/// value goes out as 0.0 rather than being left out.
 	/// </summary>
-	[ElementInfoAllPrimMnd("Error2Radius", "", null, Conversions.ConversionType.FloatingPoint, null, WhitespaceUtils.WhitespaceRule.CollapseAndTrim, "", -1, -1, "", "", "", "", -1, -1, -1)]
+	[ElementInfoAllPrimMnd("Error2Radius", "", null, Conversions.ConversionType.type_float, null, WhitespaceUtils.WhitespaceRule.Collapse, "", -1, -1, "", "", "", "", -1, -1, -1)]
 	public float Error2Radius
 	{
 		get {return m_Error2Radius;	}	// Element corresponds to a primitive type
@@ -1328,7 +1328,7 @@ public class Position2D :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 
 
-[XmlObjectInfo(XmlElementGroupType.Sequence, XmlElementType.Local, "Data", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+[XmlObjectInfo(XmlElementGroupType.Sequence, XmlElementType.Element, "Data", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
 public class Data :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 {
 
@@ -1401,7 +1401,7 @@ public class Data :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 
 
-	[ElementInfoSeqClsCol("TR", "", XmlElementType.Local)]
+	[ElementInfoSeqClsCol("TR", "", XmlElementType.Element)]
 	public ALRINO.Scheduler.VOEventParser.XmlObjectCollection<TR>  TRS
 	{
 		get {return m_TRS;	}	// Element corresponds to a collection object

@@ -373,7 +373,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[ElementInfoSeqClsCol("Table_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlObjectBase.XmlElementType.Group)]
+		[ElementInfoSeqClsCol("Table_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlObjectBase.XmlElementType.PseudoElement)]
 		public XmlObjectCollection<Tables> Table_Groups
 		{
 			get { return m_Table_Groups; }

@@ -5,7 +5,7 @@ namespace ALRINO.Scheduler.VOEvent2
 	/// <summary>
 	/// Choice group: at most one of ISOTime, TimeOffset or TimeScale is valid at a time.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Choice, XmlObjectBase.XmlElementType.ParticleGroup, "TimeInstant_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Choice, XmlObjectBase.XmlElementType.PseudoElement, "TimeInstant_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
 	public class TimeInstants : ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 	{
@@ -90,7 +90,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[ElementInfoChoicePrimOpt("ISOTime", "", "IsValidISOTime", null, (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.String, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[ElementInfoChoicePrimOpt("ISOTime", "", "IsValidISOTime", null, Conversions.ConversionType.type_string, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 
 		public string ISOTime
 		{
@@ -133,7 +133,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[ElementInfoChoicePrimOpt("TimeOffset", "", "IsValidTimeOffset", null, (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.Float, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.collapse, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[ElementInfoChoicePrimOpt("TimeOffset", "", "IsValidTimeOffset", null, Conversions.ConversionType.type_float, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Collapse, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 
 		public float TimeOffset
 		{
@@ -170,7 +170,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[ElementInfoChoicePrimOpt("TimeScale", "", "IsValidTimeScale", null, (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.String, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[ElementInfoChoicePrimOpt("TimeScale", "", "IsValidTimeScale", null, Conversions.ConversionType.type_string, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Preserve, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 
 		public string TimeScale
 		{

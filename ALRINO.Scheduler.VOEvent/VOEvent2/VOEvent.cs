@@ -99,7 +99,7 @@ namespace ALRINO.Scheduler.VOEvent2
       #endregion
 
 
-      [ElementInfoAllPrimOpt("title","","IsValidTitle",null,Conversions.ConversionType.CT_StringUTF8,null,WhitespaceUtils.WhitespaceRule.preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
+      [ElementInfoAllPrimOpt("title","","IsValidTitle",null,Conversions.ConversionType.type_string,null,WhitespaceUtils.WhitespaceRule.Preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
       public string Title
       {
          get
@@ -139,7 +139,7 @@ namespace ALRINO.Scheduler.VOEvent2
         }
       }   
 
-      [ElementInfoAllPrimOpt("shortName","","IsValidShortName",null,Conversions.ConversionType.CT_StringUTF8,null,WhitespaceUtils.WhitespaceRule.preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
+      [ElementInfoAllPrimOpt("shortName","","IsValidShortName",null,Conversions.ConversionType.type_string,null,WhitespaceUtils.WhitespaceRule.Preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
       public string ShortName
       {
          get
@@ -177,7 +177,7 @@ namespace ALRINO.Scheduler.VOEvent2
       /// This field uses collapse rather than preserve. Runs of whitespace are reduced to one space
       /// and the ends are trimmed before the value is stored.
       /// </summary>
-      [ElementInfoAllPrimOpt("logoURL","","IsValidLogoURL",null,Conversions.ConversionType.CT_StringUTF8,null,WhitespaceUtils.WhitespaceRule.collapse,"",-1,-1,"","","","",-1,-1,-1,null)]
+      [ElementInfoAllPrimOpt("logoURL","","IsValidLogoURL",null,Conversions.ConversionType.type_string,null,WhitespaceUtils.WhitespaceRule.Collapse,"",-1,-1,"","","","",-1,-1,-1,null)]
       public string LogoURL
       {
          get
@@ -211,7 +211,7 @@ namespace ALRINO.Scheduler.VOEvent2
         }
       }   
 
-      [ElementInfoAllPrimOpt("contactName","","IsValidContactName",null,Conversions.ConversionType.CT_StringUTF8,null,WhitespaceUtils.WhitespaceRule.preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
+      [ElementInfoAllPrimOpt("contactName","","IsValidContactName",null,Conversions.ConversionType.type_string,null,WhitespaceUtils.WhitespaceRule.Preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
       public string ContactName
       {
          get
@@ -245,7 +245,7 @@ namespace ALRINO.Scheduler.VOEvent2
         }
       }   
 
-      [ElementInfoAllPrimOpt("contactEmail","","IsValidContactEmail",null,Conversions.ConversionType.CT_StringUTF8,null,WhitespaceUtils.WhitespaceRule.preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
+      [ElementInfoAllPrimOpt("contactEmail","","IsValidContactEmail",null,Conversions.ConversionType.type_string,null,WhitespaceUtils.WhitespaceRule.Preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
       public string ContactEmail
       {
          get
@@ -279,7 +279,7 @@ namespace ALRINO.Scheduler.VOEvent2
         }
       }   
 
-      [ElementInfoAllPrimOpt("contactPhone","","IsValidContactPhone",null,Conversions.ConversionType.CT_StringUTF8,null,WhitespaceUtils.WhitespaceRule.preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
+      [ElementInfoAllPrimOpt("contactPhone","","IsValidContactPhone",null,Conversions.ConversionType.type_string,null,WhitespaceUtils.WhitespaceRule.Preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
       public string ContactPhone
       {
          get
@@ -313,7 +313,7 @@ namespace ALRINO.Scheduler.VOEvent2
         }
       }   
 
-      [ElementInfoAllPrimOpt("contributor","","IsValidContributor",null,Conversions.ConversionType.CT_StringUTF8,null,WhitespaceUtils.WhitespaceRule.preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
+      [ElementInfoAllPrimOpt("contributor","","IsValidContributor",null,Conversions.ConversionType.type_string,null,WhitespaceUtils.WhitespaceRule.Preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
       public string Contributor
       {
          get
@@ -401,7 +401,7 @@ namespace ALRINO.Scheduler.VOEvent2
          VOEventParser.Registration.iRegistrationIndicator = 0;
          // The version is fixed at the collapsed form of "2.0". The Version setter accepts only
          // that same string and never stores anything.
-         m_Version = Conversions.stringFromString("2.0",WhitespaceUtils.WhitespaceRule.collapse);
+         m_Version = Conversions.stringFromString("2.0",WhitespaceUtils.WhitespaceRule.Collapse);
          m_Ivorn = "";
          // The default role is observation and is marked valid, so a new event writes
          // role="observation" unless the caller changes it.
@@ -476,7 +476,7 @@ namespace ALRINO.Scheduler.VOEvent2
       #endregion
 
 
-      [AttributeInfoPrimitive("version","", Conversions.ConversionType.CT_StringUTF8,null, WhitespaceUtils.WhitespaceRule.collapse,"",-1,-1,"","","","",-1,-1,-1,null)]
+      [AttributeInfoPrimitive("version","", Conversions.ConversionType.type_string,null, WhitespaceUtils.WhitespaceRule.Collapse,"",-1,-1,"","","","",-1,-1,-1,null)]
 	   public string Version
 	   {
 	      get{return m_Version;}
@@ -485,7 +485,7 @@ namespace ALRINO.Scheduler.VOEvent2
 	      // accepted quietly.
 	      set
 	      {
-		      if(value != Conversions.stringFromString("2.0",WhitespaceUtils.WhitespaceRule.collapse))
+		      if(value != Conversions.stringFromString("2.0",WhitespaceUtils.WhitespaceRule.Collapse))
 		      {
 			      LtInvalidStateException ex	= new LtInvalidStateException("The Property version is marked as read only and may only have the value '2.0'");
 			      throw ex;
@@ -493,7 +493,7 @@ namespace ALRINO.Scheduler.VOEvent2
 	      }
 	   }
 
-      [AttributeInfoPrimitive("ivorn","", Conversions.ConversionType.CT_StringUTF8,null, WhitespaceUtils.WhitespaceRule.collapse,"",-1,-1,"","","","",-1,-1,-1,null)]
+      [AttributeInfoPrimitive("ivorn","", Conversions.ConversionType.type_string,null, WhitespaceUtils.WhitespaceRule.Collapse,"",-1,-1,"","","","",-1,-1,-1,null)]
       public string Ivorn
       {
          get
@@ -651,7 +651,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
       }
 
-      [ElementInfoAllPrimOpt("Description","","IsValidDescription",null,Conversions.ConversionType.CT_StringUTF8,null,WhitespaceUtils.WhitespaceRule.preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
+      [ElementInfoAllPrimOpt("Description","","IsValidDescription",null,Conversions.ConversionType.type_string,null,WhitespaceUtils.WhitespaceRule.Preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
       public string Description
       {
          get
@@ -718,7 +718,7 @@ namespace ALRINO.Scheduler.VOEvent2
 /// The definition of an XmlCommonBase which gives functionality for saving
 /// and loading XML documents this is implemented by an abstract base class
 /// </summary>
-   [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Choice,XmlObjectBase.XmlElementType.Group,"Field_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
+   [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Choice,XmlObjectBase.XmlElementType.PseudoElement,"Field_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
    public class Fields : VOEventParser.XmlCommonBase
    {
       protected bool	m_IsValidDescription;
@@ -778,7 +778,7 @@ namespace ALRINO.Scheduler.VOEvent2
       #endregion
 
 
-      [ElementInfoChoicePrimOpt("Description","","IsValidDescription",null,Conversions.ConversionType.CT_StringUTF8,null,WhitespaceUtils.WhitespaceRule.preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
+      [ElementInfoChoicePrimOpt("Description","","IsValidDescription",null,Conversions.ConversionType.type_string,null,WhitespaceUtils.WhitespaceRule.Preserve,"",-1,-1,"","","","",-1,-1,-1,null)]
       public string Description
       {
          get
@@ -904,7 +904,7 @@ namespace ALRINO.Scheduler.VOEvent2
       #endregion
 
 
-      [ElementInfoSeqClsCol("How_Group","http://www.ivoa.net/xml/VOEvent/v2.0",XmlElementType.Group)]
+      [ElementInfoSeqClsCol("How_Group","http://www.ivoa.net/xml/VOEvent/v2.0",XmlElementType.PseudoElement)]
 		public VOEventParser.XmlObjectCollection<Hows> How_Groups
 		{
 			get{return m_How_Groups;}

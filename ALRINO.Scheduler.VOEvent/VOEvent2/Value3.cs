@@ -5,7 +5,7 @@ namespace ALRINO.Scheduler.VOEvent2
 	/// Sequence of three required float elements C1, C2 and C3 with no validity flags, so each
 	/// always has a value.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.GlobalDefinition, "Value3", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "Value3", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
 	public class Value3 : ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 	{
@@ -66,7 +66,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		/// The collapse rule trims and merges whitespace in the element text before it is read as a
 		/// float.
 		/// </summary>
-		[ElementInfoAllPrimMnd("C1", "", null, (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.Float, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.collapse, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[ElementInfoAllPrimMnd("C1", "", null, Conversions.ConversionType.type_float, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Collapse, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 
 		public float C1
 		{
@@ -80,7 +80,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[ElementInfoAllPrimMnd("C2", "", null, (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.Float, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.collapse, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[ElementInfoAllPrimMnd("C2", "", null, Conversions.ConversionType.type_float, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Collapse, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 
 		public float C2
 		{
@@ -94,7 +94,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			}
 		}
 
-		[ElementInfoAllPrimMnd("C3", "", null, (LiquidTechnologies.Runtime.Net35.Conversions.ConversionType)Conversions.ConversionType.Float, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.collapse, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
+		[ElementInfoAllPrimMnd("C3", "", null, Conversions.ConversionType.type_float, null, LiquidTechnologies.Runtime.Net35.WhitespaceUtils.WhitespaceRule.Collapse, "", -1L, -1L, "", "", "", "", -1L, -1L, -1L, null)]
 
 		public float C3
 		{

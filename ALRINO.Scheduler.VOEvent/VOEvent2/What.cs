@@ -53,7 +53,7 @@ namespace ALRINO.Scheduler.VOEvent2
             get { return "http://www.ivoa.net/xml/VOEvent/v2.0"; }
         }
 
-        [ElementInfoSeqClsCol("What_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlObjectBase.XmlElementType.Group)]
+        [ElementInfoSeqClsCol("What_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", XmlObjectBase.XmlElementType.PseudoElement)]
         public XmlObjectCollection<Whats> What_Groups
         {
             get { return m_What_Groups; }
@@ -80,7 +80,7 @@ namespace ALRINO.Scheduler.VOEvent2
     /// "set" state of each string is tracked in its IsValid flag, because "" is also the unset
     /// value.
     /// </summary>
-    [LiquidTechnologies.Runtime.Net35.XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Choice, XmlObjectBase.XmlElementType.Group, "Inference_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
+    [LiquidTechnologies.Runtime.Net35.XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Choice, XmlObjectBase.XmlElementType.PseudoElement, "Inference_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
     public class Inferences : XmlCommonBase
     {
         #region Fields
@@ -321,7 +321,7 @@ namespace ALRINO.Scheduler.VOEvent2
     /// Choice group: at most one of Description, the References list or Value is set at a time.
     /// Each setter, and the first change to References, clears the others through ClearChoice.
     /// </summary>
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Choice, XmlObjectBase.XmlElementType.Group, "Param_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Choice, XmlObjectBase.XmlElementType.PseudoElement, "Param_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
     public class Params : XmlCommonBase
     {
         #region Fields

@@ -15,7 +15,7 @@ namespace ALRINO.Scheduler.VOEvent2
     ///</summary>
 #if !LT_NOCODESUMMARIES
 #endif
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.IsAllGroup, XmlObjectBase.XmlElementType.IsElement, "Who", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.All, XmlObjectBase.XmlElementType.Element, "Who", "http://www.ivoa.net/xml/VOEvent/v2.0", true, false, false)]
     public class Who : XmlCommonBase
     {
         protected bool m_IsValidAuthorIVORN;
@@ -50,7 +50,7 @@ namespace ALRINO.Scheduler.VOEvent2
             ALRINO.Scheduler.VOEventParser.Registration.iRegistrationIndicator = 0;            
                 m_AuthorIVORN = "";
 		m_IsValidAuthorIVORN = false;
-		m_Date = new XmlDateTime(XmlDateTime.DateType.XmlDateTimeIsDateTime);
+		m_Date = new XmlDateTime(XmlDateTime.DateType.DateTime);
 		m_IsValidDate = false;
 		m_Description = "";
 		m_IsValidDescription = false;
@@ -93,7 +93,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoAllPrimOpt("AuthorIVORN", "", "IsValidAuthorIVORN", null, Conversions.ConversionType.XsString, null, WhitespaceUtils.WhitespaceRule.WhitespaceCollapse, "", -1, -1, "", "", "", "", -1, -1, -1, null)]
+		[ElementInfoAllPrimOpt("AuthorIVORN", "", "IsValidAuthorIVORN", null, Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Collapse, "", -1, -1, "", "", "", "", -1, -1, -1, null)]
 		public string AuthorIVORN
 		{
 			get
@@ -131,7 +131,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoAllPrimOpt("Date", "", "IsValidDate", null, Conversions.ConversionType.XsDateTime, null, WhitespaceUtils.WhitespaceRule.WhitespaceCollapse, "", -1, -1, "", "", "", "", -1, -1, -1, null)]
+		[ElementInfoAllPrimOpt("Date", "", "IsValidDate", null, Conversions.ConversionType.type_dateTime, null, WhitespaceUtils.WhitespaceRule.Collapse, "", -1, -1, "", "", "", "", -1, -1, -1, null)]
 		public XmlDateTime Date
 		{
 			get
@@ -156,7 +156,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		    {
 		        if (value != m_IsValidDate)
 		        {
-          			m_Date = new XmlDateTime(XmlDateTime.DateType.XmlDateTimeIsDateTime);
+          			m_Date = new XmlDateTime(XmlDateTime.DateType.DateTime);
 		            m_IsValidDate = value;
 		        }
 		    }
@@ -167,7 +167,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoAllPrimOpt("Description", "", "IsValidDescription", null, Conversions.ConversionType.XsString, null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace, "", -1, -1, "", "", "", "", -1, -1, -1, null)]
+		[ElementInfoAllPrimOpt("Description", "", "IsValidDescription", null, Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1, null)]
 		public string Description
 		{
 			get
@@ -205,7 +205,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoAllClsOpt("Reference", "", XmlObjectBase.XmlElementType.IsElement, typeof(Reference))]
+		[ElementInfoAllClsOpt("Reference", "", XmlObjectBase.XmlElementType.Element, typeof(Reference))]
 		public Reference Reference
 		{
 			get
@@ -233,7 +233,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoAllClsOpt("Author", "", XmlObjectBase.XmlElementType.IsElement, typeof(Author))]
+		[ElementInfoAllClsOpt("Author", "", XmlObjectBase.XmlElementType.Element, typeof(Author))]
 		public Author Author
 		{
 			get
@@ -275,7 +275,7 @@ namespace ALRINO.Scheduler.VOEvent2
     #pragma warning disable 1591
     #if !LT_NOCODESUMMARIES
     #endif
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.IsChoice, XmlObjectBase.XmlElementType.IsCollection, "WhereWhen_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Choice, XmlObjectBase.XmlElementType.PseudoElement, "WhereWhen_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
     public class WhereWhens : XmlCommonBase
     {
     protected ObsDataLocation m_ObsDataLocation;
@@ -359,7 +359,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoChoiceClsOpt("ObsDataLocation", "", XmlObjectBase.XmlElementType.IsElement, typeof(ObsDataLocation))]
+		[ElementInfoChoiceClsOpt("ObsDataLocation", "", XmlObjectBase.XmlElementType.Element, typeof(ObsDataLocation))]
 		public ObsDataLocation ObsDataLocation
 		{
 			get
@@ -389,7 +389,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoChoicePrimOpt("Description", "", "IsValidDescription", null, Conversions.ConversionType.XsString, null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace, "", -1, -1, "", "", "", "", -1, -1, -1, null)]
+		[ElementInfoChoicePrimOpt("Description", "", "IsValidDescription", null, Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, "", -1, -1, "", "", "", "", -1, -1, -1, null)]
 		public string Description
 		{
 			get
@@ -429,7 +429,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoChoiceClsOpt("Reference", "", XmlObjectBase.XmlElementType.IsElement, typeof(Reference))]
+		[ElementInfoChoiceClsOpt("Reference", "", XmlObjectBase.XmlElementType.Element, typeof(Reference))]
 		public Reference Reference
 		{
 			get
@@ -477,7 +477,7 @@ namespace ALRINO.Scheduler.VOEvent2
     #pragma warning disable 1591
     #if !LT_NOCODESUMMARIES
     #endif
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.IsChoice, XmlObjectBase.XmlElementType.IsCollection, "What_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Choice, XmlObjectBase.XmlElementType.PseudoElement, "What_Group", "http://www.ivoa.net/xml/VOEvent/v2.0", false, false, false)]
     public class Whats : XmlCommonBase
     {
         protected XmlObjectCollection<Param> m_Params;
@@ -511,7 +511,7 @@ namespace ALRINO.Scheduler.VOEvent2
             m_Groups.OnCollectionChange += new XmlCollectionBase.OnCollectionChangeEvent(Groups_OnChange);
 		m_Tables = new XmlObjectCollection<Table>("Table", "", 0, -1, false);
             m_Tables.OnCollectionChange += new XmlCollectionBase.OnCollectionChangeEvent(Tables_OnChange);
-		m_Descriptions = new XmlSimpleTypeCollection<string>("Description", "", Conversions.ConversionType.XsString, 0, -1, null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace, new PrimitiveRestrictions("", -1, -1, "", "", "", "", -1, -1, -1));
+		m_Descriptions = new XmlSimpleTypeCollection<string>("Description", "", Conversions.ConversionType.type_string, 0, -1, null, WhitespaceUtils.WhitespaceRule.Preserve, new PrimitiveRestrictions("", -1, -1, "", "", "", "", -1, -1, -1));
             m_Descriptions.OnCollectionChange += new XmlCollectionBase.OnCollectionChangeEvent(Descriptions_OnChange);
 		m_References = new XmlObjectCollection<Reference>("Reference", "", 0, -1, false);
             m_References.OnCollectionChange += new XmlCollectionBase.OnCollectionChangeEvent(References_OnChange);
@@ -588,7 +588,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoChoiceClsCol("Param", "", XmlObjectBase.XmlElementType.IsElement)]
+		[ElementInfoChoiceClsCol("Param", "", XmlObjectBase.XmlElementType.Element)]
 		public XmlObjectCollection<Param> params_
 		{
 			get
@@ -612,7 +612,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoChoiceClsCol("Group", "", XmlObjectBase.XmlElementType.IsElement)]
+		[ElementInfoChoiceClsCol("Group", "", XmlObjectBase.XmlElementType.Element)]
 		public XmlObjectCollection<Group> Groups
 		{
 			get
@@ -636,7 +636,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoChoiceClsCol("Table", "", XmlObjectBase.XmlElementType.IsElement)]
+		[ElementInfoChoiceClsCol("Table", "", XmlObjectBase.XmlElementType.Element)]
 		public XmlObjectCollection<Table> Tables
 		{
 			get
@@ -684,7 +684,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		#pragma warning disable 1591
 		#if !LT_NOCODESUMMARIES
 		#endif
-		[ElementInfoChoiceClsCol("Reference", "", XmlObjectBase.XmlElementType.IsElement)]
+		[ElementInfoChoiceClsCol("Reference", "", XmlObjectBase.XmlElementType.Element)]
 		public XmlObjectCollection<Reference> References
 		{
 			get

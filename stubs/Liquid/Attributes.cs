@@ -86,7 +86,7 @@ namespace LiquidTechnologies.Runtime.Net35
         /// <summary>A class element that is a group read and written inline in its parent, not an element of its own.</summary>
         internal bool IsGroup
         {
-            get { return ElementType == ET.Group; }
+            get { return ElementType == ET.PseudoElement; }
         }
     }
 

@@ -1,7 +1,6 @@
 // Replaces the value side of the LiquidTechnologies.Runtime.Net35 XML data-binding runtime:
 // Conversions, WhitespaceUtils, PrimitiveRestrictions and XmlDateTime, as the generated VOEvent
-// and RTML classes use them. The generated files spell one member of an enum several ways; those
-// spellings are aliases of one value here.
+// and RTML classes use them.
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -14,11 +13,11 @@ namespace LiquidTechnologies.Runtime.Net35
     {
         public enum ConversionType
         {
-            type_string = 0, String = type_string, XsString = type_string, CT_StringUTF8 = type_string,
-            type_float = 1, Float = type_float, FloatingPoint = type_float,
+            type_string = 0,
+            type_float = 1,
             type_double = 2,
             type_boolean = 3,
-            type_dateTime = 4, XsDateTime = type_dateTime,
+            type_dateTime = 4,
         }
 
         /// <summary>The string with the whitespace rule applied.</summary>
@@ -64,8 +63,8 @@ namespace LiquidTechnologies.Runtime.Net35
     {
         public enum WhitespaceRule
         {
-            Preserve = 0, preserve = Preserve, PreserveWhitespace = Preserve,
-            Collapse = 1, collapse = Collapse, WhitespaceCollapse = Collapse, CollapseAndTrim = Collapse,
+            Preserve = 0,
+            Collapse = 1,
         }
 
         /// <summary>The XML Schema whitespace rule "preserve": the text as it is.</summary>
@@ -117,7 +116,7 @@ namespace LiquidTechnologies.Runtime.Net35
     /// <summary>An xs:dateTime value, written back in the form it was read (with or without a zone).</summary>
     public class XmlDateTime : ICloneable
     {
-        public enum DateType { DateTime = 0, XmlDateTimeIsDateTime = DateTime }
+        public enum DateType { DateTime = 0 }
 
         private DateTime _value;
         private TimeSpan? _offset;

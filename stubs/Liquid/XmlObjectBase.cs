@@ -20,16 +20,16 @@ namespace LiquidTechnologies.Runtime.Net35
         /// <summary>The compositor of a class's elements.</summary>
         public enum XmlElementGroupType
         {
-            Sequence = 0, XmlElement = Sequence,
-            All = 1, IsAllGroup = All,
-            Choice = 2, IsChoice = Choice,
+            Sequence = 0,
+            All = 1,
+            Choice = 2,
         }
 
         /// <summary>An element of its own, or a group whose elements stand inline in the parent.</summary>
         public enum XmlElementType
         {
-            Element = 0, IsElement = Element, Local = Element, GlobalDefinition = Element,
-            Group = 1, ParticleGroup = Group, PseudoElement = Group, IsCollection = Group, Global = Group, ParticleElement = Group,
+            Element = 0,
+            PseudoElement = 1,
         }
 
         private static readonly List<string[]> _registrations = new List<string[]>();
