@@ -66,8 +66,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		{
 			StringCollection names = new StringCollection();
 			
-			Type type = typeof(DataType);
-	 		foreach(DataType value in Enum.GetValues(type))
+	 		foreach(DataType value in Enum.GetValues(typeof(DataType)))
 			{ 
 				names.Add(DataTypeToString(value));
 			}
@@ -175,10 +174,9 @@ namespace ALRINO.Scheduler.VOEvent2
 		{
 			StringCollection names = new StringCollection();
 			
-			Type type = typeof(IdValues);
 	 		// Enum.GetValues returns the members in value order, which here is declaration order.
 	 		// Reordering the enum reorders this list.
-	 		foreach(IdValues value in Enum.GetValues(type))
+	 		foreach(IdValues value in Enum.GetValues(typeof(IdValues)))
 			{ 
 				names.Add(IdValuesToString(value));
 			}
@@ -236,8 +234,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		{
 			StringCollection names = new StringCollection();
 			
-			Type type = typeof(RoleValues);
-	 		foreach(RoleValues value in Enum.GetValues(type))
+	 		foreach(RoleValues value in Enum.GetValues(typeof(RoleValues)))
 			{ 
 				names.Add(RoleValuesToString(value));
 			}
@@ -287,8 +284,7 @@ namespace ALRINO.Scheduler.VOEvent2
 		{
 			StringCollection names = new StringCollection();
 			
-			Type type = typeof(CiteValues);
-	 		foreach(CiteValues value in Enum.GetValues(type))
+	 		foreach(CiteValues value in Enum.GetValues(typeof(CiteValues)))
 			{ 
 				names.Add(CiteValuesToString(value));
 			}

@@ -1268,7 +1268,7 @@ public class Position2D :    ALRINO.Scheduler.VOEventParser.XmlCommonBase
 
 		set
 		{
-			Throw_IfPropertyIsNull((object)value, "Value2");
+			Throw_IfPropertyIsNull(value, "Value2");
          	// Reached only when Throw_IfPropertyIsNull did not throw; renames the element to
          	// "Value2" so it serialises under this tag whatever name it was built with.
          	if(value!=null)

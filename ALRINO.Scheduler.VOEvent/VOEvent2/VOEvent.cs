@@ -108,9 +108,7 @@ namespace ALRINO.Scheduler.VOEvent2
 			   // Callers should check IsValidTitle first.
 			   if(!m_IsValidTitle)
 			   {
-				   string str = "The Property title is not valid. Set titleValid = true";
-				   LtInvalidStateException ex	= new LtInvalidStateException(str);
-				   throw ex;
+				   throw new LtInvalidStateException("The Property title is not valid. Set titleValid = true");
 			   }
 			   return m_Title;
 			}
@@ -146,9 +144,7 @@ namespace ALRINO.Scheduler.VOEvent2
          {
 			   if(!m_IsValidShortName)
 			   {
-				   string str = "The Property shortName is not valid. Set shortNameValid = true";
-				   LtInvalidStateException ex	= new LtInvalidStateException(str);
-				   throw ex;
+				   throw new LtInvalidStateException("The Property shortName is not valid. Set shortNameValid = true");
 			   }
 			   return m_ShortName;
 			}
@@ -184,9 +180,7 @@ namespace ALRINO.Scheduler.VOEvent2
          {
 			   if(!m_IsValidLogoURL)
 			   {
-				   string str = "The Property logoURL is not valid. Set logoURLValid = true";
-				   LtInvalidStateException ex	= new LtInvalidStateException(str);
-				   throw ex;
+				   throw new LtInvalidStateException("The Property logoURL is not valid. Set logoURLValid = true");
 			   }
 			   return m_LogoURL;
 			}
@@ -218,9 +212,7 @@ namespace ALRINO.Scheduler.VOEvent2
          {
 			   if(!m_IsValidContactName)
 			   {
-				   string str = "The Property contactName is not valid. Set contactNameValid = true";
-				   LtInvalidStateException ex	= new LtInvalidStateException(str);
-				   throw ex;
+				   throw new LtInvalidStateException("The Property contactName is not valid. Set contactNameValid = true");
 			   }
 			   return m_ContactName;
 			}
@@ -252,9 +244,7 @@ namespace ALRINO.Scheduler.VOEvent2
          {
 			   if(!m_IsValidContactEmail)
 			   {
-				   string str = "The Property contactEmail is not valid. Set contactEmailValid = true";
-				   LtInvalidStateException ex	= new LtInvalidStateException(str);
-				   throw ex;
+				   throw new LtInvalidStateException("The Property contactEmail is not valid. Set contactEmailValid = true");
 			   }
 			   return m_ContactEmail;
 			}
@@ -286,9 +276,7 @@ namespace ALRINO.Scheduler.VOEvent2
          {
 			   if(!m_IsValidContactPhone)
 			   {
-				   string str = "The Property contactPhone is not valid. Set contactPhoneValid = true";
-				   LtInvalidStateException ex	= new LtInvalidStateException(str);
-				   throw ex;
+				   throw new LtInvalidStateException("The Property contactPhone is not valid. Set contactPhoneValid = true");
 			   }
 			   return m_ContactPhone;
 			}
@@ -320,9 +308,7 @@ namespace ALRINO.Scheduler.VOEvent2
          {
 			   if(!m_IsValidContributor)
 			   {
-				   string str = "The Property contributor is not valid. Set contributorValid = true";
-				   LtInvalidStateException ex	= new LtInvalidStateException(str);
-				   throw ex;
+				   throw new LtInvalidStateException("The Property contributor is not valid. Set contributorValid = true");
 			   }
 			   return m_Contributor;
 			}
@@ -354,7 +340,7 @@ namespace ALRINO.Scheduler.VOEvent2
 
 		public override XmlObjectBase GetBase()
 		{
-			return this as XmlObjectBase;
+			return this;
 		}
 
    }
@@ -487,8 +473,7 @@ namespace ALRINO.Scheduler.VOEvent2
 	      {
 		      if(value != Conversions.stringFromString("2.0",WhitespaceUtils.WhitespaceRule.Collapse))
 		      {
-			      LtInvalidStateException ex	= new LtInvalidStateException("The Property version is marked as read only and may only have the value '2.0'");
-			      throw ex;
+			      throw new LtInvalidStateException("The Property version is marked as read only and may only have the value '2.0'");
 		      }
 	      }
 	   }
@@ -517,9 +502,7 @@ namespace ALRINO.Scheduler.VOEvent2
          {
 			   if(!m_IsValidRole)
 			   {
-				   string str = "The Property role is not valid. Set roleValid = true";
-				   LtInvalidStateException ex	= new LtInvalidStateException(str);
-				   throw ex;
+				   throw new LtInvalidStateException("The Property role is not valid. Set roleValid = true");
 			   }
 			   return m_Role;
 			}
@@ -658,9 +641,7 @@ namespace ALRINO.Scheduler.VOEvent2
          {
 			   if(!m_IsValidDescription)
 			   {
-				   string str = "The Property Description is not valid. Set DescriptionValid = true";
-				   LtInvalidStateException ex	= new LtInvalidStateException(str);
-				   throw ex;
+				   throw new LtInvalidStateException("The Property Description is not valid. Set DescriptionValid = true");
 			   }
 			   return m_Description;
 			}
@@ -709,7 +690,7 @@ namespace ALRINO.Scheduler.VOEvent2
 
 		public override XmlObjectBase GetBase()
 		{
-			return this as XmlObjectBase;
+			return this;
 		}
 
    }
@@ -785,9 +766,7 @@ namespace ALRINO.Scheduler.VOEvent2
          {
 			   if(!m_IsValidDescription)
 			   {
-				   string str = "The Property Description is not valid. Set DescriptionValid = true";
-				   LtInvalidStateException ex	= new LtInvalidStateException(str);
-				   throw ex;
+				   throw new LtInvalidStateException("The Property Description is not valid. Set DescriptionValid = true");
 			   }
 			   return m_Description;
 			}
@@ -852,7 +831,7 @@ namespace ALRINO.Scheduler.VOEvent2
 
 		public override XmlObjectBase GetBase()
 		{
-			return this as XmlObjectBase;
+			return this;
 		}
 
    }
@@ -917,7 +896,7 @@ namespace ALRINO.Scheduler.VOEvent2
 
 		public override XmlObjectBase GetBase()
 		{
-			return this as XmlObjectBase;
+			return this;
 		}
 
    }

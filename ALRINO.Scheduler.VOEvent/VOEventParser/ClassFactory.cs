@@ -22,8 +22,7 @@ namespace ALRINO.Scheduler.VOEventParser
             _nsMap = new Dictionary<string, Dictionary<string, Type>>();
 
 
-            Dictionary<string, Type> map = null;
-            map = new Dictionary<string, Type>();
+            Dictionary<string, Type> map = new Dictionary<string, Type>();
 
             map.Add("AstroCoords", typeof(ALRINO.Scheduler.VOEvent2.AstroCoords));
             map.Add("AstroCoordSystem", typeof(ALRINO.Scheduler.VOEvent2.AstroCoordSystem));
