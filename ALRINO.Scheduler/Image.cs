@@ -526,11 +526,11 @@ namespace ALRINO.Scheduler
                 }
             }
 
-            string BaseName = SearchName;
+            string NewName = SearchName;
             // If nothing matched, the copy keeps the plain base name.
             if (NameMax >= 0)
             {
-                BaseName += " (" + (NameMax + 1) + ")";
+                NewName += " (" + (NameMax + 1) + ")";
             }
 
 
@@ -566,7 +566,7 @@ namespace ALRINO.Scheduler
                 m_HotPix + "," +
                 (short) StatusValue.Disabled + ");";
             // The order must match the "?" marks: Name, Description, Filter, Directory.
-            m_CMD.Parameters.AddWithValue("Name", BaseName ?? "");
+            m_CMD.Parameters.AddWithValue("Name", NewName ?? "");
             m_CMD.Parameters.AddWithValue("Description", m_Description ?? "");
             m_CMD.Parameters.AddWithValue("Filter", m_Filter ?? "");
             m_CMD.Parameters.AddWithValue("Directory", m_Directory ?? "");

@@ -683,13 +683,13 @@ namespace ALRINO.Scheduler {
                     }
                 }
             }
-            string noname;
+            string NewName;
             if (HighestNumericalSuffix < 0) {
-                noname = BaseName;
+                NewName = BaseName;
             }
             else {
                 // The new name is one past the highest number found in the target plan.
-                noname = BaseName+" ("+(HighestNumericalSuffix+1)+")";
+                NewName = BaseName+" ("+(HighestNumericalSuffix+1)+")";
             }
             // we need to make sure the time format is the database acceptable format.
             System.Globalization.CultureInfo oldCI=System.Threading.Thread.CurrentThread.CurrentCulture;
@@ -702,7 +702,7 @@ namespace ALRINO.Scheduler {
 				" VALUES ("+P.ID+","+m_DB.GetNextSequence("Observation","Plan",P.ID)+",?,?,?,"+m_ImmediatelyAfterPrevious+","+m_TimeFromPrevious+","+m_TimingTolerance+","+m_RA+","+m_Dec+","+m_PA+",?,?,"+m_OrbitalTracking+","+m_FlatField+","+m_AutoFocus+","+m_SetCount+","+(int)StatusValue.Disabled+");";
             // The order of these Add calls must match the '?' marks: Name, Description, Type,
             // OrbitalElements, Planet.
-            m_CMD.Parameters.Add("Name",OleDbType.VarWChar).Value=noname ?? "";
+            m_CMD.Parameters.Add("Name",OleDbType.VarWChar).Value=NewName ?? "";
             m_CMD.Parameters.Add("Description",OleDbType.VarWChar).Value=m_Description ?? "";
             m_CMD.Parameters.Add("Type",OleDbType.VarWChar).Value=m_Type ?? "";
             m_CMD.Parameters.Add("OrbitalElements",OleDbType.VarWChar).Value=m_Elements ?? "";

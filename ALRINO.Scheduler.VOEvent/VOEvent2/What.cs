@@ -38,9 +38,9 @@ namespace ALRINO.Scheduler.VOEvent2
         {
             What c = new What(_elementName);
             // Each group is cloned, so the copy shares no groups with the source.
-            foreach (Whats m_What_GroupsValue in m_What_Groups)
+            foreach (Whats group in m_What_Groups)
             {
-                c.m_What_Groups.Add((Whats)m_What_GroupsValue.Clone());
+                c.m_What_Groups.Add((Whats)group.Clone());
             }
             return c;
         }
@@ -390,9 +390,9 @@ namespace ALRINO.Scheduler.VOEvent2
             // ClearChoice and wipes Description and Value on the copy. Value must therefore be
             // copied after this loop. Description is copied before it, which holds only because
             // the choice never has Description and References set together.
-            foreach (Reference m_ReferencesValue in m_References)
+            foreach (Reference reference in m_References)
             {
-                c.m_References.Add((Reference)m_ReferencesValue.Clone());
+                c.m_References.Add((Reference)reference.Clone());
             }
             c.m_Value = m_Value;
             c.m_IsValidValue = m_IsValidValue;

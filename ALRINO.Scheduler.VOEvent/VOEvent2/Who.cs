@@ -548,25 +548,25 @@ namespace ALRINO.Scheduler.VOEvent2
         public override object Clone()
         {
             Whats Clone = new Whats(_elementName);
-            foreach(Param m_ParamsI in m_Params)
+            foreach(Param param in m_Params)
             {
-			    Clone.m_Params.Add((Param) m_ParamsI.Clone());
+			    Clone.m_Params.Add((Param) param.Clone());
             }
-            foreach(Group m_GroupsI in m_Groups)
+            foreach(Group group in m_Groups)
             {
-			    Clone.m_Groups.Add((Group) m_GroupsI.Clone());
+			    Clone.m_Groups.Add((Group) group.Clone());
             }
-            foreach(Table m_TablesI in m_Tables)
+            foreach(Table table in m_Tables)
             {
-			    Clone.m_Tables.Add((Table) m_TablesI.Clone());
+			    Clone.m_Tables.Add((Table) table.Clone());
             }
-            foreach(string m_DescriptionsI in m_Descriptions)
+            foreach(string description in m_Descriptions)
             {
-			    Clone.m_Descriptions.Add(m_DescriptionsI);
+			    Clone.m_Descriptions.Add(description);
             }
-            foreach(Reference m_ReferencesI in m_References)
+            foreach(Reference reference in m_References)
             {
-			    Clone.m_References.Add((Reference) m_ReferencesI.Clone());
+			    Clone.m_References.Add((Reference) reference.Clone());
             }
 			
             Clone._validElement = _validElement;
